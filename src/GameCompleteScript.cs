@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GameCompleteScript : MonoBehaviour {
+
+	public void GameGG () 
+	{
+		UIController.Instence.LevelComplete ();
+	}
+}

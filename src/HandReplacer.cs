@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class HandReplacer : MonoBehaviour {
+
+	void Start () {
+		
+	}
+
+	void Update () {
+		
+	}
+}

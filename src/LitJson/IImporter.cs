@@ -1,0 +1,7 @@
+namespace LitJson {
+    internal delegate object ImporterFunc (object input);
+    /// <summary>
+    /// Converts a value of the JSON-side type TJson into TValue.
+    /// </summary>
+    public delegate TValue ImporterFunc<TJson,TValue> (TJson input);
+}
