@@ -858,11 +858,11 @@ public class GameStateManager : MonoBehaviour
 			_currentPlanks += 3;
 			
 		}
-		if (NowLevel == 2)
+		else if (NowLevel == 2)
 		{
 			_currentFireGrass += 2;
 		}
-		if (NowLevel == 3)
+		else if (NowLevel == 3)
 		{
 			_currentFencePlanks += 6;
 			
@@ -904,17 +904,14 @@ public class GameStateManager : MonoBehaviour
 		{
 			_currentGrass += 3;
 			_currentPlanks += 3;
-			return;
 		}
 		if (NowLevel == 2)
 		{
 			_currentFireGrass += 2;
-			return;
 		}
 		if (NowLevel == 3)
 		{
 			_currentFencePlanks += 6;
-			return;
 		}
 		if (NowLevel == 4)
 		{

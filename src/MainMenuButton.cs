@@ -34,6 +34,7 @@ public class MainMenuButton : MonoBehaviour
         // Set in Start, not Awake, so popup handlers that read mainManuBtnInstance before the
         // first Start get null.
         mainManuBtnInstance = FindObjectOfType<MainMenuButton>();
+        AddSdkComp();
 
         // "Reset" is 0 until a game has been started. The play methods set it to 1, so later
         // launches show Continue and New Game instead of Play.

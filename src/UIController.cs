@@ -117,7 +117,7 @@ public class UIController : MonoBehaviour
         {
             _levelController.CountLevelsTime();
         }
-        else if (_levelController.currentLevel.mode == LevelMode.CountDownTime)
+        else if (_levelController.currentLevel.mode == LevelMode.TimeTrial)
         {
             _levelController.levelsCountDownTime();
         }
@@ -169,7 +169,7 @@ public class UIController : MonoBehaviour
         {
             _levelController.CountLevelsTime();
         }
-        else if (_levelController.currentLevel.mode == LevelMode.CountDownTime)
+        else if (_levelController.currentLevel.mode == LevelMode.TimeTrial)
         {
             timeUsedBeforeVideo = _levelController.currentLevel.levelTime - _levelController.levelsTime;
             _levelController.levelsTime = _levelController.currentLevel.levelTime;
@@ -229,7 +229,7 @@ public class UIController : MonoBehaviour
         {
             usedTimeText.text = _levelController.levelsTime + " sec";
         }
-        else if (_levelController.currentLevel.mode == LevelMode.CountDownTime)
+        else if (_levelController.currentLevel.mode == LevelMode.TimeTrial)
         {
             usedTimeText.text = (_levelController.currentLevel.levelTime - _levelController.levelsTime + timeUsedBeforeVideo) + " sec";
         }
