@@ -26,6 +26,7 @@ public abstract class Play : IDisposable
     public void Dispose()
     {
         Console.SetOut(console);
+        Assert.Empty(Engine.Errors);
     }
 
     protected string Log { get { return output.ToString(); } }
