@@ -292,27 +292,9 @@ public static class Scenes
         game.NewHand = Hold("UI/Hud/HutHand", hutPickup.OnPressed, hutPickup.OnNotPressed);
         game.NewHandFence = Hold("UI/Hud/FenceHand", () => InteractPickup.PickUpInstanceForFence.OnPressedFence(), () => InteractPickup.PickUpInstanceForFence.OnNotPressedFence());
         game.NewHandRaft = Hold("UI/Hud/RaftHand", raftPickup.OnPressedDownRaft, raftPickup.OnPressedUpRaft);
-        game.Loading = Hidden("UI/Hud/UpperBar/Loading");
-        Label("UI/Hud/UpperBar/Loading/Text");
-        game.Filler = Add<Image>("UI/Hud/UpperBar/Loading/Fill");
-        var hutBuilt = game.Loading.AddComponent<EnableItems>();
-        hutBuilt.handToDisable = game.NewHand;
-        hutBuilt.loading = game.Loading;
-        game.Loading.AddComponent<Animator>().AddEvent(3f, "ActivateCurrentObjective");
-        game.LoadingFence = Hidden("UI/Hud/UpperBar/FenceLoading");
-        Label("UI/Hud/UpperBar/FenceLoading/Text");
-        game.FillerFence = Add<Image>("UI/Hud/UpperBar/FenceLoading/Fill");
-        var fenceBuilt = game.LoadingFence.AddComponent<FenceEnableITem>();
-        fenceBuilt.handToDisable = game.NewHandFence;
-        fenceBuilt.loading = game.LoadingFence;
-        game.LoadingFence.AddComponent<Animator>().AddEvent(2f, "ActivateCurrentObjective");
-        game.LoadingRaft = Hidden("UI/Hud/UpperBar/RaftLoading");
-        Label("UI/Hud/UpperBar/RaftLoading/Text");
-        game.FillerRaft = Add<Image>("UI/Hud/UpperBar/RaftLoading/Fill");
-        var raftBuilt = game.LoadingRaft.AddComponent<RaftEnableItem>();
-        raftBuilt.handToDisable = game.NewHandRaft;
-        raftBuilt.loading = game.LoadingRaft;
-        game.LoadingRaft.AddComponent<Animator>().AddEvent(3f, "ActivateCurrentObjective");
+        game.Loading = Bar<EnableItems>("Loading", game.NewHand, 3f, out game.Filler);
+        game.LoadingFence = Bar<FenceEnableITem>("FenceLoading", game.NewHandFence, 2f, out game.FillerFence);
+        game.LoadingRaft = Bar<RaftEnableItem>("RaftLoading", game.NewHandRaft, 3f, out game.FillerRaft);
 
         game.BigFoot = Hidden("World/Yeti");
         var yeti = game.BigFoot.AddComponent<CharacterDamage>();
@@ -439,6 +421,21 @@ public static class Scenes
         hold.down.AddListener(down);
         hold.up.AddListener(up);
         return hold.gameObject;
+    }
+
+    // A hold bar: a hidden loading panel whose animator sends ActivateCurrentObjective to the
+    // script T once the hold has lasted its seconds.
+    static GameObject Bar<T>(string name, GameObject hand, float seconds, out Image fill) where T : Component, new()
+    {
+        string path = "UI/Hud/UpperBar/" + name;
+        GameObject bar = Hidden(path);
+        Label(path + "/Text");
+        fill = Add<Image>(path + "/Fill");
+        T script = bar.AddComponent<T>();
+        Set(script, "handToDisable", hand);
+        Set(script, "loading", bar);
+        bar.AddComponent<Animator>().AddEvent(seconds, "ActivateCurrentObjective");
+        return bar;
     }
 
     static void Show(GameObject shown, GameObject hidden)
