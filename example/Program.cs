@@ -15,7 +15,14 @@ public static class Program
         Engine.Frame();
         string line;
         while (!Engine.quit && (line = Console.ReadLine()) != null)
-            if (line.Trim().Length > 0) Act(line.Trim());
+            try
+            {
+                if (line.Trim().Length > 0) Act(line.Trim());
+            }
+            catch (Exception x)
+            {
+                Debug.LogError(x);
+            }
     }
 
     public static void Act(string line)
@@ -34,8 +41,8 @@ public static class Program
             case "show":
                 Show(rest);
                 return;
-            case "ad":
-                if (!(rest == "click" ? WFSDKMgr.Instance.ClickAd() : rest == "close" && WFSDKMgr.Instance.CloseAd()))
+            case "ad" when rest == "click" || rest == "close":
+                if (!(rest == "click" ? WFSDKMgr.Instance.ClickAd() : WFSDKMgr.Instance.CloseAd()))
                     Console.WriteLine("no ad on show");
                 break;
             case "key":

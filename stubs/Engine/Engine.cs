@@ -60,7 +60,6 @@ namespace UnityEngine
             frameCount = 0;
             scene = null;
             Time.timeScale = 1f;
-            Time.deltaTime = 0f;
             PlayerPrefs.DeleteAll();
             RenderSettings.Reset();
             Input.EndFrame();
@@ -94,8 +93,8 @@ namespace UnityEngine
         public static void Frame()
         {
             frameCount++;
-            Time.deltaTime = FrameTime * Time.timeScale;
-            now += Time.deltaTime;
+            float dt = FrameTime * Time.timeScale;
+            now += dt;
             GameObject[] all = objects.ToArray();
             foreach (GameObject go in all)
                 foreach (MonoBehaviour mb in Live(go))
@@ -119,7 +118,7 @@ namespace UnityEngine
             }
             foreach (GameObject go in all)
                 foreach (Animator a in go.components.OfType<Animator>().ToArray())
-                    if (a && a.enabled && go.activeInHierarchy) a.Advance(Time.deltaTime);
+                    if (a && a.enabled && go.activeInHierarchy) a.Advance(dt);
             Object[] dying = doomed.ToArray();
             doomed.Clear();
             foreach (Object o in dying) DestroyNow(o);
@@ -332,8 +331,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float timeScale = 1f;
-        public static float deltaTime;
-        public static float time { get { return (float)Engine.now; } }
     }
 
     public class YieldInstruction { }

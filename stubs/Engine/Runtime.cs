@@ -42,32 +42,24 @@ namespace UnityEngine
         }
     }
 
-    public enum KeyCode { None, Backspace, Return, Escape, Space }
+    public enum KeyCode { None, Escape }
 
     public struct Touch
     {
         public Vector2 position;
     }
 
-    // Fed by the host: a key or mouse button released counts for the next frame.
+    // Fed by the host: a key released counts for the next frame. There is no mouse or touch screen.
     public static class Input
     {
         static readonly HashSet<KeyCode> keysUp = new HashSet<KeyCode>();
-        static readonly HashSet<int> buttonsUp = new HashSet<int>();
-        public static readonly List<Touch> touches = new List<Touch>();
 
         public static bool GetKeyUp(KeyCode key) { return keysUp.Contains(key); }
-        public static bool GetMouseButtonUp(int button) { return buttonsUp.Contains(button); }
-        public static int touchCount { get { return touches.Count; } }
-        public static Touch GetTouch(int index) { return touches[index]; }
+        public static bool GetMouseButtonUp(int button) { return false; }
+        public static int touchCount { get { return 0; } }
+        public static Touch GetTouch(int index) { throw new ArgumentOutOfRangeException(nameof(index)); }
         public static void ReleaseKey(KeyCode key) { keysUp.Add(key); }
-        public static void ReleaseMouseButton(int button) { buttonsUp.Add(button); }
-
-        internal static void EndFrame()
-        {
-            keysUp.Clear();
-            buttonsUp.Clear();
-        }
+        internal static void EndFrame() { keysUp.Clear(); }
     }
 
     public struct Vector2
@@ -80,7 +72,6 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 one { get { return new Vector3(1, 1, 1); } }
         public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
