@@ -397,7 +397,8 @@ public static class Scenes
 
     static T Add<T>(string path) where T : Component, new()
     {
-        return At(path).GetComponent<T>() ?? At(path).AddComponent<T>();
+        GameObject go = At(path);
+        return go.GetComponent<T>() ?? go.AddComponent<T>();
     }
 
     static Text Label(string path, string text = "")
