@@ -61,6 +61,7 @@ public static class Program
             case "use":
             case "hit":
             case "slide":
+            case "fall":
                 GameObject target = Find(action == "hit" || action == "slide" ? head : rest);
                 if (target == null || !target.activeInHierarchy)
                 {
@@ -97,7 +98,13 @@ public static class Program
             case "enter":
             case "leave":
                 if (player == null) return false;
-                target.SendMessage(action == "enter" ? "OnTriggerEnter" : "OnTriggerExit", player.GetComponent<Collider>());
+                target.SendMessage(action == "enter" ? "OnTriggerEnter" : "OnTriggerExit", player.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
+                return true;
+            case "fall":
+                // A body that the game has let go lands on the ground trigger; a held one stays.
+                GameObject ground = Find("World/Ground");
+                if (ground == null || target.GetComponent<Rigidbody>() is not Rigidbody body || body.isKinematic) return false;
+                ground.SendMessage("OnTriggerEnter", target.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
                 return true;
             case "use":
                 if (player == null) return false;
@@ -146,6 +153,7 @@ public static class Program
         if (go.GetComponent<Text>() is Text text) shown += " \"" + text.text + "\"";
         if (go.GetComponent<Image>() is Image image) shown += " fill " + image.fillAmount.ToString(CultureInfo.InvariantCulture);
         if (go.GetComponent<Slider>() is Slider slider) shown += " value " + slider.value.ToString(CultureInfo.InvariantCulture);
+        if (go.GetComponent<Animator>() is Animator animator) shown += animator.enabled ? " animator playing" : " animator stopped";
         Console.WriteLine(shown);
     }
 }

@@ -232,12 +232,27 @@ public static class Scenes
         foreach (string p in panels)
         {
             string path = "UI/Hud/ObjectivesPanel/" + p;
-            Label(path + "/Title");
             Btn(path + "/Resume", p == "bg (4)" ? (UnityAction)game.onOk : ui.OnCLickUnObjectives);
             Btn(path + "/Home (1)", ui.OnCLickHome);
             Btn(path + "/Retry", ui.OnCLickReplay);
-            Label(path + "/Retry/Text");
+            foreach (string label in new[] { "Title", "ObjDisPanel/Title", "ObjDisPanel/Title (1)", "Resume/Text", "Home (1)/Text", "Retry/Text" })
+                Label(path + "/" + label);
         }
+        // The other labels that UIController.chinseLanguage fills on the dialogs and their buttons.
+        foreach (string label in new[]
+        {
+            "ObjectivesPanel/bg (4)/Title (1)", "InAppEtc/bg (3)/Title", "InAppEtc/Resume/Text",
+            "LevelComplete/BackGround/Text", "LevelComplete/BackGround/Description", "LevelComplete/BackGround/Cash",
+            "LevelComplete/BackGround/Headshot", "LevelComplete/BackGround/Time", "LevelComplete/BackGround/NextLevel/Text",
+            "LevelComplete/BackGround/Replay/Text", "LevelComplete/BackGround/Home/Text", "GameOver/BackGround/cause of death",
+            "GameOver/BackGround/Replay/Text", "GameOver/BackGround/Home/Text", "PauseMenuNew/bg/Image/Title",
+            "PauseMenuNew/bg/Image/Text", "PauseMenuNew/bg/Image/Resume/Text", "PauseMenuNew/bg/Image/Home (1)/Text",
+            "PauseMenuNew/bg/Image/Retry/Text",
+        })
+            Label("UI/Hud/" + label);
+        foreach (string warning in new[] { "bridgecantcross", "Find Planks", "Find Axe" })
+            foreach (string label in new[] { "Title", "Title (1)", "ObjDisPanel/Title", "ObjDisPanel/Title (1)", "Resume/Text" })
+                Label("UI/Hud/" + warning + "/bg (4)/" + label);
 
         game.StartCam = Hidden("Game/StartCam");
         game.StartCam.AddComponent<Animator>().AddEvent(8f, "PlayStartAgain", game.gameObject);
@@ -329,7 +344,7 @@ public static class Scenes
             ParticleObject = new[] { Hidden("World/Sparkles/Task" + i) },
         }).ToArray();
 
-        var bridge = Add<Bridge>("World/Bridge");
+        var bridge = Add<Bridge>("World/BridgeHurdle/Bridge");
         bridge.CantCrossBridge = Hidden("UI/Hud/bridgecantcross");
         Btn("UI/Hud/bridgecantcross/bg (4)/Resume", bridge.OkAndCloaseWindow);
         var cross = Add<CrossBridge>("World/CrossBridge");
@@ -352,7 +367,7 @@ public static class Scenes
         rope.hangedbox.AddComponent<Rigidbody>().isKinematic = true;
         rope.hangedbox.AddComponent<BoxCollider>();
         Add<newboxAppear>("World/Ground").NewBox = Hidden("World/NewBox");
-        foreach (string trigger in new[] { "World/Bridge", "World/CrossBridge", "World/AxeZone", "World/DeepWater", "World/Water", "World/Ground" })
+        foreach (string trigger in new[] { "World/BridgeHurdle/Bridge", "World/CrossBridge", "World/AxeZone", "World/DeepWater", "World/Water", "World/Ground" })
             At(trigger).AddComponent<BoxCollider>().isTrigger = true;
     }
 

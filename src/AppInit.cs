@@ -101,11 +101,12 @@ public class AppInit : MonoBehaviour {
         // A null type throws here.
         if (type.Equals("success"))
         {
-            // Material is granted only for a success on ad point 1 with a pending reward; on
-            // success the flags stay set.
+            // Material is granted only for a success on ad point 1 with a pending reward; once
+            // granted, the reward is no longer pending.
             if (TELTARIAMgr.Instance.IshavePackReward && TELTARIAMgr.Instance.LastAdPoint == 1)
             {
                 GameStateManager.ManagerInstance.AddLineMoreMaterial();
+                TELTARIAMgr.Instance.IshavePackReward = false;
             }
         }
         else
@@ -125,6 +126,7 @@ public class AppInit : MonoBehaviour {
             if (TELTARIAMgr.Instance.IshavePackReward && TELTARIAMgr.Instance.LastAdPoint == 2)
             {
                 GameStateManager.ManagerInstance.AddLineMaterial();
+                TELTARIAMgr.Instance.IshavePackReward = false;
             }
         }
         else

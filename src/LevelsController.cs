@@ -27,11 +27,11 @@ public class LevelsController : MonoBehaviour
     public int levelsFriendly;
 
     /// <summary>
-    /// Level 1 is the first entry.
+    /// Level 1 is the first entry; a level past the last entry plays as the last entry.
     /// </summary>
     public Level currentLevel
     {
-        get { return levels[PrefsManager.getCurrentLevel() - 1]; }
+        get { return levels[System.Math.Min(PrefsManager.getCurrentLevel(), levels.Length) - 1]; }
     }
 
     // A level that loads is not over yet.

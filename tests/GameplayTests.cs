@@ -166,17 +166,31 @@ public class GameplayTests : Play
         Assert.Equal(PrefsManager.completed, PrefsManager.getCurrentLevelStatus(1));
         Assert.Equal(5, PrefsManager.getLevelBestTime(1));
         Assert.Equal(3, PrefsManager.getLevelsStars(1));
-        Act("click UI/Hud/LevelComplete/BackGround/NextLevel");
-        Assert.Equal(PrefsManager.unLocked, PrefsManager.getCurrentLevelStatus(2));
-        Assert.Equal(2, PrefsManager.getCurrentLevel());
-        Act("wait 0.1");
-        Assert.Equal(LevelMode.TimeTrial, UIController.Instence._levelController.currentLevel.mode);
+        foreach (int next in new[] { 2, 3, 4 })
+        {
+            Act("click UI/Hud/LevelComplete/BackGround/NextLevel");
+            Assert.Equal(PrefsManager.unLocked, PrefsManager.getCurrentLevelStatus(next));
+            Assert.Equal(next, PrefsManager.getCurrentLevel());
+            Act("wait 14");
+            UIController.Instence.LevelComplete();
+        }
+        level = UIController.Instence._levelController;
+        Assert.Same(level.levels[2], level.currentLevel);
+        Assert.Equal("10", TextOf("UI/Hud/UpperBar/HeadShot/Text"));
+        Act("click UI/LevelStartDialog/StartLevels", "wait 1");
+        Assert.Equal("399", TextOf("UI/Hud/UpperBar/Time/Text"));
     }
 
     [Fact]
     public void BridgeNeedsFivePlanksAndItsTriggersWarn()
     {
+        Stage(3);
+        Act("enter World/BridgeHurdle/Bridge");
+        Assert.Equal("你还不能过桥", TextOf("UI/Hud/bridgecantcross/bg (4)/Title (1)"));
+        Act("click UI/Hud/bridgecantcross/bg (4)/Resume");
+        Assert.False(Active("UI/Hud/bridgecantcross"));
         Stage(4);
+        Assert.False(Active("World/BridgeHurdle/Bridge"));
         for (int i = 1; i <= 4; i++) Act("use World/BridgeItems/Plank" + i);
         Assert.False(Active("World/BridgePointer"));
         Act("use World/BridgeItems/Plank5");
@@ -184,7 +198,7 @@ public class GameplayTests : Play
         Act("use World/BridgePointer");
         Assert.True(Game.bridgeComplete.activeSelf);
         Assert.Equal(1, PlayerPrefs.GetInt("Bridge"));
-        foreach (var (zone, warning) in new[] { ("Bridge", "bridgecantcross"), ("CrossBridge", "Find Planks"), ("AxeZone", "Find Axe") })
+        foreach (var (zone, warning) in new[] { ("CrossBridge", "Find Planks"), ("AxeZone", "Find Axe") })
         {
             Act("enter World/" + zone);
             Assert.True(Active("UI/Hud/" + warning));
@@ -197,15 +211,9 @@ public class GameplayTests : Play
     public void FenceDoorAnimatesForLessThanASecondAtEachUse()
     {
         Stage(3);
-        var gate = Get("World/Fence/Door/Gate").GetComponent<Animator>();
-        Act("use World/Fence/Door");
-        Assert.True(gate.enabled && DoorOfFence.DoorFenceInstance.StartAnimBool);
-        Act("wait 0.9");
-        Assert.True(gate.enabled);
-        Act("wait 0.1");
-        Assert.False(gate.enabled);
-        Act("use World/Fence/Door", "wait 1");
-        Assert.False(gate.enabled);
+        Act("use World/Fence/Door", "show World/Fence/Door/Gate", "wait 0.9", "show World/Fence/Door/Gate", "wait 0.1", "show World/Fence/Door/Gate");
+        Act("use World/Fence/Door", "wait 1", "show World/Fence/Door/Gate");
+        Assert.Contains("animator playing\nWorld/Fence/Door/Gate: active animator playing\nWorld/Fence/Door/Gate: active animator stopped\nWorld/Fence/Door/Gate: active animator stopped", Log.Replace("\r", ""));
         Assert.True(Active("World/Fence/Door"));
     }
 
@@ -337,14 +345,12 @@ public class GameplayTests : Play
     public void HangingBoxDropsAfter50DamageAndIsReplacedOnTheGround()
     {
         Level();
-        Act("hit World/HangingRope 20");
-        Assert.True(Active("World/HangingRope"));
+        Act("hit World/HangingRope 20", "fall World/HangingBox");
+        Assert.True(Active("World/HangingRope") && Active("World/HangingBox"));
+        Assert.Contains("can't fall World/HangingBox", Log);
         Act("hit World/HangingRope 30");
         Assert.Null(Program.Find("World/HangingRope"));
-        var box = Get("World/HangingBox");
-        Assert.False(box.GetComponent<Rigidbody>().isKinematic);
-        Get("World/Ground").SendMessage("OnTriggerEnter", box.GetComponent<Collider>());
-        Engine.Frame();
+        Act("fall World/HangingBox");
         Assert.True(Active("World/NewBox"));
         Assert.Null(Program.Find("World/HangingBox"));
     }
@@ -355,8 +361,9 @@ public class GameplayTests : Play
         Level();
         Act("enter World/Water");
         Assert.True(Active("World/Water/Splash"));
-        Act("leave World/Water");
+        Act("leave World/Water", "leave World/DeepWater");
         Assert.False(Active("World/Water/Splash"));
+        Assert.DoesNotContain("Error", Log);
         Assert.True(Active("World/Helicopter/Fire"));
         var fire = Get("World/Helicopter/fire").GetComponent<ParticleSystem>();
         Act("wait 30");
@@ -399,6 +406,8 @@ public class GameplayTests : Play
         Act("ad click");
         Assert.Equal("3/3", TextOf("UI/Hud/Counters/Planks"));
         Assert.Equal("3/3", TextOf("UI/Hud/Counters/Grass"));
+        Act("click UI/Hud/Objectives", "wait 0.3", "ad click");
+        Assert.Equal("3/3", TextOf("UI/Hud/Counters/Planks"));
         Act("click UI/Hud/UpperBar/Ammo/在线礼包", "ad click");
         Assert.Equal("9/3", TextOf("UI/Hud/Counters/Planks"));
         Act("click UI/Hud/UpperBar/Ammo/在线礼包", "ad close");

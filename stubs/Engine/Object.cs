@@ -136,13 +136,13 @@ namespace UnityEngine
         }
 
         // Calls the method of that name (private too) on every script of an active object.
-        public void SendMessage(string methodName, object value = null)
+        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
             if (!activeInHierarchy) return;
             bool received = false;
             foreach (MonoBehaviour mb in components.OfType<MonoBehaviour>().ToArray())
                 if (mb && Engine.Call(mb, methodName, value)) received = true;
-            if (!received) Debug.LogError("SendMessage " + methodName + " has no receiver!");
+            if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
 
         public static GameObject Find(string name)
@@ -150,6 +150,8 @@ namespace UnityEngine
             return Engine.objects.FirstOrDefault(g => g && g.activeInHierarchy && g.name == name);
         }
     }
+
+    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
     public class Component : Object
     {
