@@ -25,6 +25,7 @@ public class HealthOfYeti : MonoBehaviour {
 	void EnableYetiHealth()
 	{
 		HealthPanel.SetActive (true);
+		CancelInvoke ("DisableYetiHealth");
 		Invoke ("DisableYetiHealth", 5f);
 	}
 	void DisableYetiHealth()

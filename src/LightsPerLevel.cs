@@ -25,7 +25,6 @@ public class LightsPerLevel : MonoBehaviour {
     public Colors[] _colors;
 
     public GameObject sliderofbrightness;
-    private float timeCount;
     private float brightnessValue = 1f;
     [SerializeField]
     private float executionSpeed = 0.1f;
@@ -80,7 +79,7 @@ public class LightsPerLevel : MonoBehaviour {
         var currentColor =  SetCurrentColor();
     
         Debug.Log("CoroutineStart");
-        timeCount = 0;
+        float timeCount = 0;
        while (timeCount < 1.0f)
         {
           
@@ -94,7 +93,7 @@ public class LightsPerLevel : MonoBehaviour {
 
             LightInEnv.color = Color.Lerp(currentColor.DirectionalLightColor, tagetColor.DirectionalLightColor, timeCount);
 
-            RenderSettings.skybox.SetColor("_Tint", Color.Lerp(currentColor.skyboxer,tagetColor.skyboxer,timeCount));
+            RenderSettings.skybox.SetColor(RenderSettings.skybox.HasProperty("_Tint") ? "_Tint" : "_SkyTint", Color.Lerp(currentColor.skyboxer,tagetColor.skyboxer,timeCount));
       }
         Debug.Log("CoroutineEnd");
     }
@@ -115,7 +114,7 @@ public class LightsPerLevel : MonoBehaviour {
 
              LightInEnv.color = tagetColor.DirectionalLightColor;
 
-             RenderSettings.skybox.SetColor("_Tint", tagetColor.skyboxer);
+             RenderSettings.skybox.SetColor(RenderSettings.skybox.HasProperty("_Tint") ? "_Tint" : "_SkyTint", tagetColor.skyboxer);
        }
         
     }
@@ -144,7 +143,7 @@ public class LightsPerLevel : MonoBehaviour {
 
     public void updateBrightness()
     {
-        LightInEnv.intensity = PlayerPrefs.GetFloat("Brightness");
-        brightnessValue = PlayerPrefs.GetFloat("Brightness");
+        LightInEnv.intensity = PlayerPrefs.GetFloat("Brightness", 1f);
+        brightnessValue = PlayerPrefs.GetFloat("Brightness", 1f);
     }
 }

@@ -239,6 +239,8 @@ public class GameplayTests : Play
         Level();
         var lights = LightsPerLevel.instanceOfLight;
         var start = lights._colors[2];
+        Assert.Equal(1f, lights.LightInEnv.intensity);
+        Assert.Equal(1f, Get("UI/Hud/PauseMenuNew/bg/Image/Slider").GetComponent<Slider>().value);
         Act("wait 0.5");
         Assert.NotEqual(start.SkyColor, RenderSettings.ambientSkyColor);
         Act("wait 0.6");
@@ -250,6 +252,12 @@ public class GameplayTests : Play
         lights.ResetBrightness(2);
         Assert.Equal(2f, Get("UI/Hud/PauseMenuNew/bg/Image/Slider").GetComponent<Slider>().value);
         Assert.True(RenderSettings.fog);
+
+        Stage(2);
+        RenderSettings.skybox = new Material("SkyWithSkyTint");
+        RenderSettings.skybox.SetColor("_SkyTint", new Color(1f, 1f, 1f));
+        Act("use World/FireItems/Leaves1", "use World/FireItems/Leaves2", "wait 1.2");
+        Assert.Equal(LightsPerLevel.instanceOfLight._colors[4].skyboxer, RenderSettings.skybox.GetColor("_SkyTint"));
 
         Stage(3);
         Assert.False(RenderSettings.fog);

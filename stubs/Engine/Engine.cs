@@ -33,6 +33,7 @@ namespace UnityEngine
             public Object owner;
             public double at;
             public float rate;
+            public string method;
             public Action act;
         }
 
@@ -286,11 +287,17 @@ namespace UnityEngine
                 owner = owner,
                 at = now + time,
                 rate = rate,
+                method = method,
                 act = () =>
                 {
                     if (!Call(owner, method, null)) Debug.LogError("Trying to Invoke method: " + owner.GetType().Name + "." + method + " couldn't be called.");
                 }
             });
+        }
+
+        internal static void CancelInvoke(MonoBehaviour owner, string method)
+        {
+            timers.RemoveAll(t => ReferenceEquals(t.owner, owner) && t.method == method);
         }
 
         // Calls a method by name, private ones too, as the engine does for its messages.
