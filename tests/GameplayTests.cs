@@ -72,6 +72,8 @@ public class GameplayTests : Play
     public void FireIsMadeFromTwoLeavesAndItsPointer()
     {
         Stage(2);
+        RenderSettings.skybox = new Material("SkyWithSkyTint");
+        RenderSettings.skybox.SetColor("_SkyTint", new Color(1f, 1f, 1f));
         Act("use World/FireItems/Leaves1");
         Assert.False(Active("World/FirePointer"));
         Act("use World/FireItems/Leaves2");
@@ -81,6 +83,7 @@ public class GameplayTests : Play
         Assert.Contains(Game.FireGrassPointer.transform, Arrows);
         Act("wait 1.2");
         Assert.Equal(LightsPerLevel.instanceOfLight._colors[4].DirectionalLightColor, LightsPerLevel.instanceOfLight.LightInEnv.color);
+        Assert.Equal(LightsPerLevel.instanceOfLight._colors[4].skyboxer, RenderSettings.skybox.GetColor("_SkyTint"));
         Act("use World/FirePointer");
         Assert.Equal(1, PlayerPrefs.GetInt("FireObjectives"));
         Assert.Equal(3, Game.NowLevel);
@@ -252,12 +255,6 @@ public class GameplayTests : Play
         lights.ResetBrightness(2);
         Assert.Equal(2f, Get("UI/Hud/PauseMenuNew/bg/Image/Slider").GetComponent<Slider>().value);
         Assert.True(RenderSettings.fog);
-
-        Stage(2);
-        RenderSettings.skybox = new Material("SkyWithSkyTint");
-        RenderSettings.skybox.SetColor("_SkyTint", new Color(1f, 1f, 1f));
-        Act("use World/FireItems/Leaves1", "use World/FireItems/Leaves2", "wait 1.2");
-        Assert.Equal(LightsPerLevel.instanceOfLight._colors[4].skyboxer, RenderSettings.skybox.GetColor("_SkyTint"));
 
         Stage(3);
         Assert.False(RenderSettings.fog);
