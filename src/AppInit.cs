@@ -16,7 +16,7 @@ public class AppInit : MonoBehaviour {
     /// Logs the name of this transform and every ancestor, up to the root.
     /// </summary>
     public void GetPrant(Transform tran)
-    {   TELTARIAMgr.Instance.Log("GetClickObJect---88888888----"+tran.gameObject.name);
+    {   WFSDKMgr.Instance.Log("GetClickObJect---88888888----"+tran.gameObject.name);
 
         if(tran.transform.parent!=null)
         GetPrant(tran.transform.parent);
@@ -45,23 +45,23 @@ public class AppInit : MonoBehaviour {
             {
                 for (int i = 0; i < results.Count; i++)
                 {
-                    TELTARIAMgr.Instance.Log("---AppInitAppInitAppInit--------------------" + results[i].gameObject.name );
+                    WFSDKMgr.Instance.Log("---AppInitAppInitAppInit--------------------" + results[i].gameObject.name );
                 Text txtCompont= results[i].gameObject.GetComponent<Text>();
                     if (txtCompont)
                     {
-                        TELTARIAMgr.Instance.Log("text ------------------" + txtCompont.text );
+                        WFSDKMgr.Instance.Log("text ------------------" + txtCompont.text );
                     }
 
                     Image img = results[i].gameObject.GetComponent<Image>();
                     if (img && img.sprite)
                     {
-                        TELTARIAMgr.Instance.Log("fImage ------------------" + img.sprite.name );
+                        WFSDKMgr.Instance.Log("fImage ------------------" + img.sprite.name );
                     }
 
                     Button btn = results[i].gameObject.GetComponent<Button>();
                     if(btn)
                     {
-                        TELTARIAMgr.Instance.Log("button  name ------------have------" );
+                        WFSDKMgr.Instance.Log("button  name ------------have------" );
                     }            
                     GetPrant( results[i].gameObject.transform);
                     // Each hit object is hidden, so repeated calls work down through the stacked
@@ -88,12 +88,12 @@ public class AppInit : MonoBehaviour {
 
     public void ShowBannerAction()
     {
-        TELTARIAMgr.Instance.ShowBannerAD(1, "TOP");
+        WFSDKMgr.Instance.ShowBannerAD(1, "TOP");
     }
 
     public void ShowInterAction()
     {
-        TELTARIAMgr.Instance.ShowInteractionAD(2, "插屏_死亡");
+        WFSDKMgr.Instance.ShowInteractionAD(2, "插屏_死亡");
     }
 
     public void ClickInterstitialAward_1(string type)
@@ -103,17 +103,17 @@ public class AppInit : MonoBehaviour {
         {
             // Material is granted only for a success on ad point 1 with a pending reward; once
             // granted, the reward is no longer pending.
-            if (TELTARIAMgr.Instance.IshavePackReward && TELTARIAMgr.Instance.LastAdPoint == 1)
+            if (WFSDKMgr.Instance.IshavePackReward && WFSDKMgr.Instance.LastAdPoint == 1)
             {
                 GameStateManager.ManagerInstance.AddLineMoreMaterial();
-                TELTARIAMgr.Instance.IshavePackReward = false;
+                WFSDKMgr.Instance.IshavePackReward = false;
             }
         }
         else
         {
             // Any result other than "success" clears the pending reward.
-            TELTARIAMgr.Instance.LastAdPoint = 0;
-            TELTARIAMgr.Instance.IshavePackReward = false;
+            WFSDKMgr.Instance.LastAdPoint = 0;
+            WFSDKMgr.Instance.IshavePackReward = false;
         }
 
         Debug.Log("ClickInterstitialAward_1---------------" + type);
@@ -123,16 +123,16 @@ public class AppInit : MonoBehaviour {
     {
         if (type.Equals("success"))
         {
-            if (TELTARIAMgr.Instance.IshavePackReward && TELTARIAMgr.Instance.LastAdPoint == 2)
+            if (WFSDKMgr.Instance.IshavePackReward && WFSDKMgr.Instance.LastAdPoint == 2)
             {
                 GameStateManager.ManagerInstance.AddLineMaterial();
-                TELTARIAMgr.Instance.IshavePackReward = false;
+                WFSDKMgr.Instance.IshavePackReward = false;
             }
         }
         else
         {
-            TELTARIAMgr.Instance.LastAdPoint = 0;
-            TELTARIAMgr.Instance.IshavePackReward = false;
+            WFSDKMgr.Instance.LastAdPoint = 0;
+            WFSDKMgr.Instance.IshavePackReward = false;
         }
 
         Debug.Log("ClickInterstitialAward_2---------------" + type);

@@ -1,6 +1,6 @@
 // Stand-in for the ad and sign-in SDK: it shows no real ads. It prints what it is asked, keeps the
 // interstitial on show, and answers the player's click or close by message to the "WFSDKMgr"
-// object, as the SDK does. WFSDKMgr and TELTARIAMgr are its two names for one instance.
+// object, as the SDK does.
 using UnityEngine;
 
 public class WFSDKMgr
@@ -83,13 +83,5 @@ public class WFSDKMgr
         GameObject receiver = GameObject.Find("WFSDKMgr");
         if (receiver) receiver.SendMessage("ClickInterstitialAward_" + adPoint, result);
         return true;
-    }
-}
-
-public static class TELTARIAMgr
-{
-    public static WFSDKMgr Instance
-    {
-        get { return WFSDKMgr.Instance; }
     }
 }
