@@ -38,7 +38,7 @@ public class AppInit : MonoBehaviour {
 
             PointerEventData eventData = new PointerEventData(EventSystem.current);
             // Without a touch the ray is cast at screen point (0, 0).
-            eventData.position = new Vector2(Input.touchCount > 0 ? (float)Input.GetTouch(0).position.x : (float)0, Input.touchCount > 0 ? Input.GetTouch(0).position.y : 0);
+            eventData.position = new Vector2(Input.touchCount > 0 ? Input.GetTouch(0).position.x : 0, Input.touchCount > 0 ? Input.GetTouch(0).position.y : 0);
             List<RaycastResult> results = new List<RaycastResult>();
             EventSystem.current.RaycastAll(eventData, results);
             if (results.Count > 0)

@@ -317,7 +317,7 @@ public class GameStateManager : MonoBehaviour
 	{
 		HutPointer.SetActive(true);
 		offScreenArrow.AddIndicator(Indicators[0], 0);
-		message.text = string.Empty + AllMessages[0];
+		message.text = AllMessages[0];
 		message.gameObject.SetActive(true);
 
 		Invoke("RemoveMessage", 2);
@@ -365,7 +365,7 @@ public class GameStateManager : MonoBehaviour
 	{
 
 
-		message.text = string.Empty + AllMessages[1];
+		message.text = AllMessages[1];
 		message.gameObject.SetActive(true);
 		Invoke("RemoveMessage", 2);
 
@@ -506,7 +506,7 @@ public class GameStateManager : MonoBehaviour
 
 	public void FencePlankpointer()
 	{
-		message.text = string.Empty + AllMessages[2];
+		message.text = AllMessages[2];
 		FencePointer.SetActive(true);
 		PartOfFence();
 	}
@@ -730,7 +730,6 @@ public class GameStateManager : MonoBehaviour
 	{
 		yield return new WaitForSeconds(5.5f);
 		PopUpPanel.SetActive(true);
-		int _hutObjectives = PlayerPrefs.GetInt("HutObjectives");
 	}
 
 
